@@ -1,0 +1,10 @@
+namespace PixelEngine
+{
+  public enum EAppStore
+  {
+    AppleIOS,
+    GoogleAndroid,
+    AmazonAppStore,
+    NookBarnAndNoble
+  }
+}

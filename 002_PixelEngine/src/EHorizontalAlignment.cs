@@ -1,0 +1,8 @@
+namespace PixelEngine
+{
+  public enum EHorizontalAlignment
+  {
+    Center,
+    Stretch
+  }
+}
