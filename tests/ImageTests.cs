@@ -29,6 +29,10 @@ public class ImageTests
     PixImage derived = new PixImage(image);
     Assert.Same(image.Texture, derived.Texture);
     Assert.Equal(changed, derived.GetData());
+    derived.SetData(data);
+    Assert.Equal(data, image.GetData());
+    derived.SetUnityColorData(PixImage.FromColorData(changed, 2, 2).Texture.GetPixels());
+    Assert.Equal(changed, image.GetData());
   }
 
   [Fact]

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using PixelEngine;
@@ -94,6 +96,31 @@ public class UtilTests
     ordered.AddSorted("c");
     Assert.Equal(new[] { "d", "c", "b", "a" }, ToList(ordered));
     Assert.Equal("a", ordered.Last.Value);
+  }
+
+  [Fact]
+  public void ListsRemoveTheirOnlyItemOnceWhenTwoThreadsRace()
+  {
+    ThreadSafeList<string> list = new ThreadSafeList<string>();
+    list.AddLast("a");
+    int wrongCounts = 0;
+    using Barrier barrier = new Barrier(2, b =>
+    {
+      if (list.CurrentCount != 0) wrongCounts++;
+      list.Clear();
+      list.AddLast("a");
+    });
+    Action race = () =>
+    {
+      for (int i = 0; i < 200000; i++)
+      {
+        if (i % 2 == 0) list.RemoveFirst();
+        else list.RemoveLast();
+        barrier.SignalAndWait();
+      }
+    };
+    Task.WaitAll(Task.Run(race), Task.Run(race));
+    Assert.Equal(0, wrongCounts);
   }
 
   static List<string> ToList(ThreadSafeList<string> list)

@@ -146,6 +146,8 @@ namespace PixelEngine
     public PixImage(PixImage baseImage)
     {
       this.baseImage = baseImage;
+      Width = baseImage.Width;
+      Height = baseImage.Height;
     }
 
     /// <summary>
@@ -194,8 +196,8 @@ namespace PixelEngine
 
     public void SetUnityColorData(Color[] data)
     {
-      texture.SetPixels(data);
-      texture.Apply();
+      Texture.SetPixels(data);
+      Texture.Apply();
     }
 
     public void SetData(PixColor[] data)
@@ -213,8 +215,8 @@ namespace PixelEngine
         }
       }
 
-      texture.SetPixels(convertedData);
-      texture.Apply();
+      Texture.SetPixels(convertedData);
+      Texture.Apply();
     }
 
     public void FreeData()

@@ -55,12 +55,13 @@ namespace PixelEngine {
             
       var index = 0;
       do {
-        var remainder = number % 10;
+        // int.MinValue stays negative when negated, so its remainders are taken as positive.
+        var remainder = Math.Abs(number % 10);
         numberBuffer[index] = (char)('0' + remainder);
         number /= 10;
                 
         index++;                
-      } while(number > 0 || index < minDigits);
+      } while(number != 0 || index < minDigits);
 
       index--;
       for(; index >= 0; index--) {
@@ -184,7 +185,7 @@ namespace PixelEngine {
       Vector2.Dot(ref w, ref v, out wv);
       // t is where the circle centre projects onto the segment as a fraction of its length;
       // clamping to 0..1 keeps the closest point on the segment.
-      float t = wv / vv;
+      float t = vv > 0 ? wv / vv : 0;
       if (t < 0) t = 0;
       else if (t > 1) t = 1;
       Vector2 closestPoint = v * t + lineFrom - circleCenter;

@@ -49,10 +49,10 @@ namespace PixelEngine
     public PopupGameState(PixImage popupNinePatch)
     {
       this.popupNinePatch = popupNinePatch;
-      // Both paddings use the nine-patch width plus five scaled pixels; e.g. a width of 12 with
-      // PixelScale 2 gives 6 + 10 = 16.
+      // Each padding uses half the nine-patch width or height plus five scaled pixels; e.g. a width
+      // of 12 with PixelScale 2 gives 6 + 10 = 16.
       PopupHorizontalPadding = popupNinePatch.Width / 2 + PixGame.PixelScale * 5;
-      PopupVerticalPadding = popupNinePatch.Width / 2 + PixGame.PixelScale * 5;
+      PopupVerticalPadding = popupNinePatch.Height / 2 + PixGame.PixelScale * 5;
       PopupBackgroundColor = DefaultPopupBackgroundColor;
       PopupTextColor = PixColor.White;
 

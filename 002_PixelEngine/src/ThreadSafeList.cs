@@ -175,10 +175,8 @@ namespace PixelEngine {
     }
 
     public void RemoveFirst() {
-      // The count is read before taking the lock, so two threads may both pass this check on a
-      // one-item list.
-      if (currentCount == 0) return;
       lock (lockObject) {
+        if (currentCount == 0) return;
         nodePool.ReleaseObject(first);
         if (last == first) {
           last = first = null;
@@ -193,8 +191,8 @@ namespace PixelEngine {
     }
 
     public void RemoveLast() {
-      if (currentCount == 0) return;
       lock (lockObject) {
+        if (currentCount == 0) return;
         nodePool.ReleaseObject(last);
         if (last == first) {
           last = first = null;
@@ -212,8 +210,9 @@ namespace PixelEngine {
     /// This is a slow operation because it has to traverse the list to locate item to remove
     /// </summary>
     public bool Contains(T value) {
-      // Runs without the lock, unlike the changing methods.
-      return FindByValue(value) != null;
+      lock (lockObject) {
+        return FindByValue(value) != null;
+      }
     }
 
     public void Clear() {
