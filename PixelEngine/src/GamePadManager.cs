@@ -124,56 +124,56 @@ namespace PixelEngine {
     /// side to the other is not a release.
     /// </summary>
     public bool WasReleased(Buttons button) {
-      bool pressed = false;
+      bool released = false;
       
       //  trigger or axis
       switch (button) {
       case Buttons.LeftThumbstickUp:
-        pressed = lastLeftThumbstickVerticalValue > 0f && leftThumbstickVerticalValue == 0f;
+        released = lastLeftThumbstickVerticalValue > 0f && leftThumbstickVerticalValue == 0f;
         break;
       
       case Buttons.LeftThumbstickDown:
-        pressed = lastLeftThumbstickVerticalValue < 0f && leftThumbstickVerticalValue == 0f;
+        released = lastLeftThumbstickVerticalValue < 0f && leftThumbstickVerticalValue == 0f;
         break;
       
       case Buttons.LeftThumbstickLeft:
-        pressed = lastLeftThumbstickHorizontalValue < 0f && leftThumbstickHorizontalValue == 0f;
+        released = lastLeftThumbstickHorizontalValue < 0f && leftThumbstickHorizontalValue == 0f;
         break;
       
       case Buttons.LeftThumbstickRight:
-        pressed = lastLeftThumbstickHorizontalValue > 0f && leftThumbstickHorizontalValue == 0f;
+        released = lastLeftThumbstickHorizontalValue > 0f && leftThumbstickHorizontalValue == 0f;
         break;
       
       case Buttons.DPadUp:
-        pressed = lastDPadVerticalValue > 0f && dPadVerticalValue == 0f;
+        released = lastDPadVerticalValue > 0f && dPadVerticalValue == 0f;
         break;
       
       case Buttons.DPadDown:
-        pressed = lastDPadVerticalValue < 0f && dPadVerticalValue == 0f;
+        released = lastDPadVerticalValue < 0f && dPadVerticalValue == 0f;
         break;
       
       case Buttons.DPadLeft:
-        pressed = lastDPadHorizontalValue < 0f && dPadHorizontalValue == 0f;
+        released = lastDPadHorizontalValue < 0f && dPadHorizontalValue == 0f;
         break;
       
       case Buttons.DPadRight:
-        pressed = lastDPadHorizontalValue > 0f && dPadHorizontalValue == 0f;
+        released = lastDPadHorizontalValue > 0f && dPadHorizontalValue == 0f;
         break;
       
       case Buttons.LeftTrigger:
-        pressed = lastLeftTriggerValue > 0f && leftTriggerValue == 0f;
+        released = lastLeftTriggerValue > 0f && leftTriggerValue == 0f;
         break;
       
       case Buttons.RightTrigger:
-        pressed = lastRightTriggerValue > 0f && rightTriggerValue == 0f;
+        released = lastRightTriggerValue > 0f && rightTriggerValue == 0f;
         break;
       
       default:
-        pressed = Input.GetButtonUp(ButtonName(button));
+        released = Input.GetButtonUp(ButtonName(button));
         break;
       }
       
-      return pressed;
+      return released;
     }
     
     public bool IsDown(Buttons button) {

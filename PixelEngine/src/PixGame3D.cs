@@ -133,8 +133,8 @@ namespace PixelEngine
     /// </summary>
     private static bool WithinEpsilon(float a, float b)
     {
-      float num = a - b;
-      return ((-1.401298E-45f <= num) && (num <= float.Epsilon));
+      float difference = a - b;
+      return ((-float.Epsilon <= difference) && (difference <= float.Epsilon));
     }
 
     public void RenderFullScreenQuad()

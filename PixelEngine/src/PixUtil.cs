@@ -72,7 +72,7 @@ namespace PixelEngine {
     }
         
     public static float Interpolate(float val1, float val2, int pos, int max) {
-      float percent = (float)pos / (float)max;
+      float percent = (float)pos / max;
       return val1 + percent * (val2 - val1);
     }
         
@@ -81,7 +81,7 @@ namespace PixelEngine {
     /// to val2, not exactly val2.
     /// </summary>
     public static float InterpolateExp(float val1, float val2, int pos, int max) {
-      float percent = 1f - (float)Math.Pow(Math.E, -5d * ((double)pos / (double)max));
+      float percent = 1f - (float)Math.Pow(Math.E, -5d * ((double)pos / max));
       return val1 + percent * (val2 - val1);
     }
         
@@ -177,7 +177,7 @@ namespace PixelEngine {
     /// <param name="lineTo">Line segment's end point.</param>
     /// <returns>True if there is an intersection with the circle, otherwise false.</returns>
     public static bool IntersectLineCircle(Vector2 circleCenter, float circleRadius, Vector2 lineFrom, Vector2 lineTo) {
-      float vv, wv, wDotW;
+      float vv, wv, closestDistanceSquared;
       Vector2 w = circleCenter - lineFrom;
       Vector2 v = lineTo - lineFrom;
             
@@ -189,10 +189,10 @@ namespace PixelEngine {
       if (t < 0) t = 0;
       else if (t > 1) t = 1;
       Vector2 closestPoint = v * t + lineFrom - circleCenter;
-      Vector2.Dot(ref closestPoint, ref closestPoint, out wDotW);
+      Vector2.Dot(ref closestPoint, ref closestPoint, out closestDistanceSquared);
 
       // Squared distances are compared so no square root is needed.
-      return wDotW <= circleRadius * circleRadius;  
+      return closestDistanceSquared <= circleRadius * circleRadius;  
     }
        
     public static float ToDegrees(float radians) {
